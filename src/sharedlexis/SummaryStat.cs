@@ -1,0 +1,6 @@
+namespace sharedlexis {
+    /// <summary>
+    /// These are the summary statistics a tool can select.
+    /// </summary>
+    enum SummaryStat { SetSize, Median, SumOverFreq };
+}
