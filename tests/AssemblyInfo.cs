@@ -1,0 +1,4 @@
+using Xunit;
+
+// The tests create forms and some change the working directory.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
