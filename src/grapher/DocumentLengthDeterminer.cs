@@ -98,10 +98,10 @@ namespace grapher {
 				// file.
 				if ((File.GetAttributes(fi.FullName) & FileAttributes.Hidden) != FileAttributes.Hidden & fi.Extension != ".gz") {
 					using (FileStream outFile = File.Create(fi.FullName + ".gz")) {
-						using (GZipStream gzip = new GZipStream(outFile, CompressionMode.Compress)) {
+						using (GZipStream gzip = new GZipStream(outFile, CompressionMode.Compress, true)) {
 							inFile.CopyTo(gzip);
-							Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
 						}
+						Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
 					}
 				}
 			}

@@ -166,7 +166,7 @@ namespace grapher
             // Fill in controls to reflect the global options
             smoothingUpdown.Value = settings.Smoothing;
             variableHeightRadio.Checked = settings.GraphHeight == GraphHeightType.Variable;
-            graphHeightUpdown.Value = Math.Min((decimal)settings.GraphHeightWhenFixed, graphHeightUpdown.Value);
+            graphHeightUpdown.Value = Math.Min((decimal)settings.GraphHeightWhenFixed, graphHeightUpdown.Maximum);
             baselineLabelCheckbox.Checked = settings.LabelBaseline;
             smoothingLabelCheckbox.Checked = settings.LabelSmoothing;
             highestPeakLabelCheckbox.Checked = settings.LabelPeak;

@@ -313,7 +313,7 @@ namespace grapher
             int visibleEnd = (xBounds.Right - xBounds.Left) + visibleStart;
 
             int paletteIndex = 0;
-            GraphicsPath path = new GraphicsPath();
+            GraphicsPath path = null;
             foreach (var kvp in LinesAfterSmoothing)
             {
                 Pen pen = pens[paletteIndex];
@@ -341,6 +341,7 @@ namespace grapher
                             path = new GraphicsPath();
                             path.AddLines(pointsBuffer.ToArray());
                             g.DrawPath(pen, path);
+                            path.Dispose();
                         }
 
                         pointsBuffer.Clear();
@@ -360,6 +361,7 @@ namespace grapher
 
                     g.DrawPath(pen, path);
                 }
+                path.Dispose();
 
                 paletteIndex++;
             }
@@ -413,7 +415,7 @@ namespace grapher
             g.TranslateTransform(pcYAxisLabelLeftMargin, verticalAxisSizeF.Height / 2);
             g.RotateTransform(-90);
             verticalAxisSizeF = g.MeasureString(title, axisTitleFont);
-            g.DrawString(title, axisTitleFont, textBrush, 0, 0);
+            g.DrawString(title, axisTitleFont, textBrush, -verticalAxisSizeF.Width / 2, 0);
 
             g.ResetTransform();
         }

@@ -16,19 +16,16 @@ namespace grapher
                 // evaluates both sides.
                 if ((File.GetAttributes(fi.FullName) & FileAttributes.Hidden) != FileAttributes.Hidden & fi.Extension != ".gz")
                 {
-                    // Drops the last four characters of the full path, which assumes a
-                    // three-letter extension such as ".txt".
-                    using (FileStream outFile = File.Create(fi.FullName.Remove(fi.FullName.Length - 4) + ".gz"))
+                    // Replaces the extension, such as ".txt", with ".gz".
+                    using (FileStream outFile = File.Create(fi.FullName.Remove(fi.FullName.Length - fi.Extension.Length) + ".gz"))
                     {
-                        using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress))
+                        using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress, true))
                         {
                             inFile.CopyTo(Compress);
-
-                            // Reads outFile.Length before the GZipStream is disposed, so buffered
-                            // output may not be counted yet.
-                            Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
-
                         }
+
+                        // Reads outFile.Length once the GZipStream has written all of its output.
+                        Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
                     }
                 }
 

@@ -116,9 +116,9 @@ namespace grapher
                     else
                     {
 
-                        // The last pair read on the previous call belongs to a later year; it is
-                        // logged now only if that year matches, otherwise this token has nothing
-                        // for this year.
+                        // The last pair read on the previous call is logged now if its year
+                        // matches; if it is past this year, this token has nothing for this year,
+                        // and if it is before, reading goes on below.
                         int yearInWorkingLine = YearFromLine(leftOff[p]);
 
                         if (yearInWorkingLine == year)
@@ -127,7 +127,7 @@ namespace grapher
 
                             Log(leftOff2[p], docIDToLog, word, ref tokensToDocIDsToIndices);
                         }
-                        else
+                        else if (yearInWorkingLine > year)
                         {
                             p++;
                             continue;
