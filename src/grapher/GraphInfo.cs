@@ -262,7 +262,7 @@ namespace grapher
             if (titleText != "")
             {
                 SizeF boundingBoxSizeF = g.MeasureString(titleText, headerFont);
-                g.DrawString(titleText, headerFont, textBrush, new RectangleF(pc_yAxisX, pcGraphTopMargin - boundingBoxSizeF.Height - 10, pcWidth - pc_yAxisX - pcGraphRightMargin, boundingBoxSizeF.Height + 10), sf);
+                g.DrawString(titleText, headerFont, textBrush, new RectangleF(pc_yAxisX, pcGraphTopMargin - boundingBoxSizeF.Height - headerGutter, pcWidth - pc_yAxisX - pcGraphRightMargin, boundingBoxSizeF.Height + headerGutter), sf);
             }
         }
 
@@ -325,7 +325,6 @@ namespace grapher
                         pen = SecondBaselinePen;
                 }
 
-                TokenSummary summary = kvp.Key;
                 double[] points = kvp.Value;
 
                 var pointsBuffer = new List<Point>();
@@ -429,16 +428,14 @@ namespace grapher
         {
             // Maps xBounds.Left to the left margin and Right to the right margin; for example,
             // with Left 0, Right 10 and a 500-pixel span, x = 5 lands 250 pixels in.
-            int xp = (int)Math.Round((x - xBounds.Left) / xSpan * pcXSpan + pcGraphLeftMargin);
-            return xp;
+            return (int)Math.Round((x - xBounds.Left) / xSpan * pcXSpan + pcGraphLeftMargin);
         }
 
         private int ProjectY(double y)
         {
             // y is inverted because pixel rows grow downward: yAxisBottom maps to the x axis and
             // yAxisHeight maps to the top margin.
-            int yp = (int)Math.Round((1 - (y - yAxisBottom) / (ySpan)) * pcYSpan + pcGraphTopMargin);
-            return yp;
+            return (int)Math.Round((1 - (y - yAxisBottom) / ySpan) * pcYSpan + pcGraphTopMargin);
         }
 
         private List<Tick> GetTicks(double min, double max)
@@ -533,7 +530,7 @@ namespace grapher
 
                 // Smoothing must be at least 1; zero would give an infinite reciprocal and the
                 // loop would read past the array end.
-                double reciprocal = 1.0 / (double)smoothing;
+                double reciprocal = 1.0 / smoothing;
 
                 int move = smoothing - 1;
 
