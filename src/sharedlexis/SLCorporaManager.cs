@@ -36,8 +36,7 @@ namespace sharedlexis
                 // output line is "word<TAB>count", sorted by word.
                 foreach (ScoredString sf in corpora[name].GetFrequencyRankedFreqs().OrderBy(x => x.Str))
                     sb.AppendLine(sf.Str + "\t" + sf.Freq);
-                string res = sb.ToString();
-                return res;
+                return sb.ToString();
             }
         }
 
@@ -401,8 +400,7 @@ namespace sharedlexis
 
             // The check only warns. With no space, the parent is the whole name minus its first
             // character.
-            string tempStr = corpusName.Split(' ')[0];
-            return tempStr.Substring(1);
+            return corpusName.Split(' ')[0].Substring(1);
         }
 
         public static string GetSubsetName(string corpusName)
@@ -441,7 +439,7 @@ namespace sharedlexis
         }
         internal override string GetDocumentLengthsFile(string name)
         {
-            return SLCorporaManager.DependencyDir + Parent.Name + " Document Lengths/" + SLCorpusNameInterpreter.GetSubsetName(name) + ".txt";
+            return SLCorporaManager.DependencyDir + Parent.Name + Idx.DocLengthDirSuffix + SLCorpusNameInterpreter.GetSubsetName(name) + ".txt";
         }
 
         internal override string[] GetVocab()
@@ -498,15 +496,13 @@ namespace sharedlexis
         /// </summary>
         internal void SetBounds(int startIndex, int endIndex)
         {
-            int startIndex2 = startIndex;
-            int endIndex2 = endIndex;
-            if (endIndex2 < startIndex2)
+            StartIndex = startIndex;
+            EndIndex = endIndex;
+            if (endIndex < startIndex)
             {
-                startIndex2 = endIndex;
-                endIndex2 = startIndex;
+                StartIndex = endIndex;
+                EndIndex = startIndex;
             }
-            StartIndex = startIndex2;
-            EndIndex = endIndex2;
         }
 
         /// <summary>
