@@ -110,9 +110,9 @@ namespace grapher
                 // when field 7 is empty.
                 graphInfo.Exclusions = "";
                 if (words[7] != "")
-                    graphInfo.Exclusions += String.Join<string>(" ", words[7].Split('.').Select(x => "-" + x));
+                    graphInfo.Exclusions += String.Join(" ", words[7].Split('.').Select(x => "-" + x));
                 if (words[8] != "")
-                    graphInfo.Exclusions += " " + String.Join<string>(" ", words[8].Split('.').Select(x => "~" + x));
+                    graphInfo.Exclusions += " " + String.Join(" ", words[8].Split('.').Select(x => "~" + x));
                 graphInfo.Exclusions = graphInfo.Exclusions.Trim();
 
                 graphInfo.Focus = new TokenSummary(reader.ReadLine());

@@ -13,7 +13,7 @@ namespace grapher
         {
             // Each file in this folder is named by its year and holds one document length per
             // line, with the line position serving as the document id.
-            string dir = "./dependencies/" + corpusName + " Document Lengths/";
+            string dir = "./dependencies/" + corpusName + Idx.DocLengthDirSuffix;
             string[] docLengthFilepaths = Directory.GetFiles(dir);
             foreach (string docLengthFilepath in docLengthFilepaths)
             {
@@ -41,7 +41,7 @@ namespace grapher
 
             foreach (string ngram in notAllowedInDocument)
             {
-                using (StreamReader sr = new StreamReader(downloadDir + ngram + "_idx.txt"))
+                using (StreamReader sr = new StreamReader(downloadDir + ngram + Idx.Suffix))
                 {
                     while (!sr.EndOfStream)
                     {

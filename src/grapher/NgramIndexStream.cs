@@ -77,7 +77,7 @@ namespace grapher
 
             foreach (string ngramToken in ngramTokens)
             {
-                srs.Add(new StreamReader(downloadDir + ngramToken + "_idx.txt"));
+                srs.Add(new StreamReader(downloadDir + ngramToken + Idx.Suffix));
             }
 
 
@@ -176,8 +176,7 @@ namespace grapher
                 Dictionary<int, int> docIDToCount = new Dictionary<int, int>();
                 foreach (KeyValuePair<string, Dictionary<int, HashSet<long>>> kvp in tokensToDocIDsToIndices)
                 {
-                    Dictionary<int, HashSet<long>> value = kvp.Value;
-                    foreach (int docID in value.Keys)
+                    foreach (int docID in kvp.Value.Keys)
                     {
                         docIDToCount.Increment(docID);
                     }
@@ -202,7 +201,7 @@ namespace grapher
                         {
                             // Positions are narrowed to int, which assumes they stay below
                             // int.MaxValue.
-                            int indexAsInt = (int)(index);
+                            int indexAsInt = (int)index;
 
                             // begining index so far assumed for this word position
                             int begOfNGram = indexAsInt - i;
